@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.Spider.Localization;
+
+public class SpiderResource
+{
+}

@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Spider.Permissions;
+
+public static class SpiderPermissions
+{
+    public const string GroupName = "Spider";
+}

@@ -60,7 +60,6 @@ namespace QuaviNia.XTime.Spider.Spider
                     preContents,
                     sourceSites
                 }).Where(a => a.preContents.ChannelId == input.ChannelId)
-            .Select(a => new { a.preContents, a.sourceSites })
             .WhereIf(input.Status != null, x => x.preContents.Status == input.Status)
             .WhereIf(input.DealStatus != null, x => x.preContents.DealStatus == input.DealStatus)
             .WhereIf(!string.IsNullOrEmpty(input.Keyword), x => x.preContents.Title.Contains(input.Keyword));

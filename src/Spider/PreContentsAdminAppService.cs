@@ -81,8 +81,7 @@ namespace QuaviNia.XTime.Spider.Spider
                 Status = x.preContents.Status,
                 Url = x.preContents.Url
             });
-            var list = data.ToList();
-            ret.Items = list;
+            ret.Items = data.ToList();
             return ret;
         }
 
